@@ -125,7 +125,7 @@ namespace TorleRix.Nasa.Sts.Schedule.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to &quot;Error at type _COMExceptionMemberThrower in InteropExcel.OpenExcelFile&quot;.
+        ///   Looks up a localized string similar to &quot;get_Range&quot;.
         /// </summary>
         internal static string EXP_COMEXCEPTION_INTEROPEXCEL_OPENEXCELFILE_GETRANGE {
             get {
@@ -1114,7 +1114,7 @@ namespace TorleRix.Nasa.Sts.Schedule.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to &quot;A1&quot;.
+        ///   Looks up a localized string similar to &quot;Print_Area&quot;.
         /// </summary>
         internal static string NASA_PRINT_AREA {
             get {
