@@ -24,7 +24,7 @@ namespace TorleRix.Nasa.Sts.Schedule
 			}
 			string[] lines = output.ToString().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 			Assert.Equal("ORBIT\tSUBJECT\tMISSION DAY\tMET\tTIME", lines[0]);
-			Assert.Equal("33\tCrew news conference\tMD 3WAKEUP\t00/06:00\t01:30 PM", lines[1]);
+			Assert.Equal("33\tCrew news conference\tMD 3WAKEUP\t03/06:00\t01:30 PM", lines[1]);
 		}
 
 		[Fact]

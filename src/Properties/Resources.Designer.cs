@@ -1465,7 +1465,7 @@ namespace TorleRix.Nasa.Sts.Schedule.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to &quot;^MD\\ \\d{1,2}(WAKEUP|SLEEP|SLEEP\ BEGINS)$&quot;.
+        ///   Looks up a localized string similar to &quot;^MD\\ (?&lt;DAY&gt;\\d{1,2})(WAKEUP|SLEEP|SLEEP\ BEGINS)$&quot;.
         /// </summary>
         internal static string RGX_MISSIONDAY {
             get {
