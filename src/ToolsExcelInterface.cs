@@ -70,11 +70,9 @@ namespace TorleRix.Nasa.Sts.Schedule
 		}
 
 
-		public ToolsExcelInterface()
+		public ToolsExcelInterface(Workbook workbook)
 		{
-			// The workbook starts out null and nothing shown assigns it, so OpenExcelFile
-			// dereferences a null workbook unless it is set elsewhere.
-			ToolsExcelWorkbook = null;
+			ToolsExcelWorkbook = workbook;
 			ToolsExcelWorksheet = null;
 			ToolsExcelNamedRange = null;
 		} // Constructor
@@ -92,6 +90,8 @@ namespace TorleRix.Nasa.Sts.Schedule
 			try
 			{
 				this.ToolsExcelWorkbook.OpenLinks(NasaTVScheduleFile,true, System.Type.Missing);	
+				printArea = (Array)((Microsoft.Office.Interop.Excel.Worksheet)ToolsExcelWorkbook.Application.ActiveWorkbook.Worksheets.get_Item(1))
+					.get_Range(Properties.Resources.NASA_PRINT_AREA, System.Type.Missing).Cells.Value2;
 			}
 			catch (COMException e)
 			{
@@ -101,8 +101,6 @@ namespace TorleRix.Nasa.Sts.Schedule
 				}
 				throw;
 			}
-			// The print area is never filled here, so callers always receive null from this
-			// method.
 			return printArea;
 		} // OpenExcelFile
 

@@ -31,6 +31,14 @@ namespace Microsoft.Office.Interop.Excel
 			set { m_DisplayAlerts = value; }
 		}
 
+		// The workbook that Workbooks.Open opened last
+		private WorkbookClass m_ActiveWorkbook;
+		public WorkbookClass ActiveWorkbook
+		{
+			get { return m_ActiveWorkbook; }
+			internal set { m_ActiveWorkbook = value; }
+		}
+
 		public WorksheetFunction WorksheetFunction
 		{
 			get { return new WorksheetFunction(); }
@@ -38,7 +46,7 @@ namespace Microsoft.Office.Interop.Excel
 
 		public ApplicationClass()
 		{
-			m_Workbooks = new Workbooks();
+			m_Workbooks = new Workbooks(this);
 		} // Constructor
 
 		public void Quit()
@@ -48,6 +56,13 @@ namespace Microsoft.Office.Interop.Excel
 
 	public class Workbooks
 	{
+		private ApplicationClass m_Application;
+
+		internal Workbooks(ApplicationClass application)
+		{
+			m_Application = application;
+		} // Constructor
+
 		/// <summary>
 		/// Opens the file read-only; the other arguments of Excel's Open are taken and not used.
 		/// </summary>
@@ -60,7 +75,8 @@ namespace Microsoft.Office.Interop.Excel
 			{
 				using (FileStream stream = new FileStream(Filename, FileMode.Open, FileAccess.Read))
 				{
-					return new WorkbookClass(WorkbookFactory.Create(stream));
+					m_Application.ActiveWorkbook = new WorkbookClass(WorkbookFactory.Create(stream));
+					return m_Application.ActiveWorkbook;
 				}
 			}
 			catch (Exception e)
