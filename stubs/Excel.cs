@@ -4,6 +4,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 
@@ -125,6 +126,8 @@ namespace Microsoft.Office.Interop.Excel
 	public class Worksheet
 	{
 		private const string PRINT_AREA = "Print_Area";
+		// An A1-style cell or area address, with or without its sheet
+		private static readonly Regex rgxAddress = new Regex(@"^([^!]+!)?\$?[A-Z]{1,3}\$?\d+(:\$?[A-Z]{1,3}\$?\d+)?$", RegexOptions.IgnoreCase);
 
 		private IWorkbook m_Workbook;
 		private int m_Index;
@@ -147,7 +150,7 @@ namespace Microsoft.Office.Interop.Excel
 				address = m_Workbook.GetPrintArea(m_Index);
 			else if (name != null)
 				address = name.RefersToFormula;
-			if (address == null || !AreaReference.IsContiguous(address))
+			if (address == null || !rgxAddress.IsMatch(address))
 				throw new COMException("Exception from HRESULT: 0x800A03EC", unchecked((int)0x800A03EC));
 			return new Range(m_Workbook.GetSheetAt(m_Index), new AreaReference(address));
 		} // get_Range
