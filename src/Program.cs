@@ -34,12 +34,7 @@ namespace TorleRix.Nasa.Sts.Schedule
 						Console.WriteLine(string.Join("\t", cells));
 					}
 				}
-				catch (InvalidFileFormatException e)
-				{
-					Console.Error.WriteLine(e.Message);
-					return 1;
-				}
-				catch (COMException e)
+				catch (Exception e) when (e is InvalidFileFormatException || e is COMException)
 				{
 					Console.Error.WriteLine(e.Message);
 					return 1;

@@ -1,7 +1,6 @@
 // Stand-in for the Office tools runtime for Excel (VSTO), which lives inside Excel, a host program
 // that these machines lack. It works through the Excel stand-in and holds only the members that
 // src/ calls.
-using System;
 
 namespace Microsoft.Office.Tools.Excel
 {
