@@ -247,7 +247,8 @@ namespace TorleRix.Nasa.Sts.Schedule
 				// for writing out schedule table to spreadsheet.
 
 				// Create new instance of Excel if there is not already one open.
-				InteropExcelApplication = new ApplicationClass();
+				if (m_InteropExcelApplication == null)
+					InteropExcelApplication = new ApplicationClass();
 
 				// Links are not updated and the file is opened read-only, so the source schedule
 				// is never changed.

@@ -126,10 +126,10 @@ namespace TorleRix.Nasa.Sts.Schedule
 			// Formatted Text)
 			if (this.ToolsExcelWorkbook != null)
 			{
-				// TEXT is only reachable on the interop application object, so the workbook's
-				// Application is cast to it.
-				Microsoft.Office.Interop.Excel.ApplicationClass topLevelApplication =
-					(Microsoft.Office.Interop.Excel.ApplicationClass)ToolsExcelWorkbook.Application;
+				// TEXT is reached through the workbook's Application, the interop interface that
+				// the Office tools hand back.
+				Microsoft.Office.Interop.Excel.Application topLevelApplication =
+					ToolsExcelWorkbook.Application;
 
 				outTime = topLevelApplication.WorksheetFunction.Text(printArea.GetValue(row, cell),"HH:MM AM/PM");
 			}

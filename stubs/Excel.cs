@@ -10,7 +10,15 @@ using NPOI.SS.Util;
 
 namespace Microsoft.Office.Interop.Excel
 {
-	public class ApplicationClass
+	// Excel's application as the Office tools hand it on
+	public interface Application
+	{
+		Workbooks Workbooks { get; }
+		WorkbookClass ActiveWorkbook { get; }
+		WorksheetFunction WorksheetFunction { get; }
+	} // Application
+
+	public class ApplicationClass : Application
 	{
 		private Workbooks m_Workbooks;
 		public Workbooks Workbooks

@@ -6,13 +6,13 @@ namespace Microsoft.Office.Tools.Excel
 {
 	public class Workbook
 	{
-		private Microsoft.Office.Interop.Excel.ApplicationClass m_Application;
-		public Microsoft.Office.Interop.Excel.ApplicationClass Application
+		private Microsoft.Office.Interop.Excel.Application m_Application;
+		public Microsoft.Office.Interop.Excel.Application Application
 		{
 			get { return m_Application; }
 		}
 
-		public Workbook(Microsoft.Office.Interop.Excel.ApplicationClass application)
+		public Workbook(Microsoft.Office.Interop.Excel.Application application)
 		{
 			m_Application = application;
 		} // Constructor
