@@ -44,18 +44,18 @@ namespace TorleRix.Nasa.Sts.Schedule
 			}
 		}
 
-		private NamedRange m_ToolsExceNamedlRange;
+		private NamedRange m_ToolsExcelNamedRange;
 		private NamedRange ToolsExcelNamedRange
 		{
-			get { return m_ToolsExceNamedlRange; }
+			get { return m_ToolsExcelNamedRange; }
 			set {
 				if (value == null)
 				{
-					m_ToolsExceNamedlRange = null;
+					m_ToolsExcelNamedRange = null;
 				}
 				else
 				{
-					m_ToolsExceNamedlRange = value;
+					m_ToolsExcelNamedRange = value;
 				}
 			}	
 		}
