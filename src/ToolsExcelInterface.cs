@@ -114,9 +114,9 @@ namespace TorleRix.Nasa.Sts.Schedule
 		/// </summary>
 		/// <param name="printArea"></param>
 		/// <param name="row"></param>
-		/// <param name="cell"></param>
+		/// <param name="column"></param>
 		/// <returns></returns>
-		public string FormatTime(Array printArea, int row, int cell)
+		public string FormatTime(Array printArea, int row, int column)
 		{
 			string outTime =""; // Initialized with this value in the event this is NOT a COM Excel File now
 			// This is here to re-format the time area into a string
@@ -128,10 +128,7 @@ namespace TorleRix.Nasa.Sts.Schedule
 			{
 				// TEXT is reached through the workbook's Application, the interop interface that
 				// the Office tools hand back.
-				Microsoft.Office.Interop.Excel.Application topLevelApplication =
-					ToolsExcelWorkbook.Application;
-
-				outTime = topLevelApplication.WorksheetFunction.Text(printArea.GetValue(row, cell),"HH:MM AM/PM");
+				outTime = ToolsExcelWorkbook.Application.WorksheetFunction.Text(printArea.GetValue(row, column),"HH:MM AM/PM");
 			}
 			return outTime;
 
