@@ -303,8 +303,7 @@ namespace TorleRix.Nasa.Sts.Schedule
 				 */
 				if (e.TargetSite.Name == Properties.Resources.EXP_COMEXCEPTION_INTEROPEXCEL_OPENEXCELFILE_GETRANGE)
 				{
-					string message = Properties.Resources.INVALIDFILEFORMAT_NO_PRINT_AREA;
-					throw new InvalidFileFormatException(string.Format(message, NasaTVScheduleFile), e);
+					throw new InvalidFileFormatException(string.Format(Properties.Resources.INVALIDFILEFORMAT_NO_PRINT_AREA, NasaTVScheduleFile), e);
 				}
 				if (Properties.Settings.Default.CopyExceptionsToClipboard)
 				{

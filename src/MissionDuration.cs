@@ -45,8 +45,7 @@ namespace TorleRix.Nasa.Sts.Schedule
 		public string Get()
 		{
 			// Seconds are dropped: 2 days 5 hours 7 minutes 30 seconds formats as 02/05:07.
-			string outTime = string.Format("{0:00}/{1:00}:{2:00}", time.Days, time.Hours, time.Minutes);
-			return outTime;
+			return string.Format("{0:00}/{1:00}:{2:00}", time.Days, time.Hours, time.Minutes);
 		} // Get
 
 		public void Set(System.Array Schedule, int row, int column)
