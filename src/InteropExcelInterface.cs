@@ -246,9 +246,8 @@ namespace TorleRix.Nasa.Sts.Schedule
 				// Create MS Excel Application, Workbook, Worksheet, and Range objects
 				// for writing out schedule table to spreadsheet.
 
-				// Create new instance of Excel if there is not already one open.
-				if (m_InteropExcelApplication == null)
-					InteropExcelApplication = new ApplicationClass();
+				// The InteropExcelApplication getter creates a new instance of Excel if there is
+				// not already one open.
 
 				// Links are not updated and the file is opened read-only, so the source schedule
 				// is never changed.
